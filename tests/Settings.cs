@@ -14,12 +14,12 @@ namespace iPhoneLS.Tests
     /// </summary>
     static class Settings
     {
-        public const string Passcode = "2580";
+        /// <summary>The MD5 of the code 2580, in upper-case hex.</summary>
         public const string PasscodeHash = "17B3C7061788DBE82DE5ABE9F6FE22B3";
 
         public static RegistryKey Store()
         {
-            Registry.CurrentUser.DeleteSubKeyTree("SOFTWARE\\iPhoneLS", false);
+            Clear();
             return Registry.CurrentUser.CreateSubKey("SOFTWARE\\iPhoneLS");
         }
 
