@@ -27,12 +27,13 @@ namespace iPhoneLS
         /// </summary>
         public static blank lockScreens()
         {
+            Screen[] allScreens = Screen.AllScreens;
             blank primary = null;
-            for (int i = 0; i < Screen.AllScreens.Length; i++)
+            for (int i = 0; i < allScreens.Length; i++)
             {
                 blank lockScreen = new blank(i);
                 lockScreen.Show();
-                if (Screen.AllScreens[i].Primary)
+                if (allScreens[i].Primary)
                     primary = lockScreen;
             }
 
@@ -42,10 +43,12 @@ namespace iPhoneLS
             footer.Controls.Add(slider);
             slider.Click += delegate
             {
-                passcodelock passcode = new passcodelock();
-                passcode.ShowDialog(primary);
-                if (passcode.canClose)
-                    Application.Exit();
+                using (passcodelock passcode = new passcodelock())
+                {
+                    passcode.ShowDialog(primary);
+                    if (passcode.canClose)
+                        Application.Exit();
+                }
             };
             return primary;
         }
