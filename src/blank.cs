@@ -82,6 +82,7 @@ namespace iPhoneLS
 
                     this.screen.Image = bg;  
                 }                
+                hKey.Close();
             }
         }
 

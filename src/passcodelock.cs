@@ -401,6 +401,7 @@ namespace iPhoneLS
         { 
             RegistryKey hKey = Registry.CurrentUser.OpenSubKey("SOFTWARE\\iPhoneLS");
             string hashSecurityCode = Convert.ToString(hKey.GetValue("hashedSequence"));
+            hKey.Close();
             string userCode = num1.Text + num2.Text + num3.Text + num4.Text;                        
             string passHasher = passHash(userCode);
             

@@ -289,9 +289,11 @@ namespace iPhoneLS
       Size = parentRect.Size;
       
       // Labels with a transparent BackColor draw their parent's background, and their Locations
-      // now count from the new parent's corner.
+      // now count from the header's corner, so each is moved by the header's Location to stay put.
       dateControl.Parent = header;
-      timeControl.Parent = dateControl;
+      dateControl.Location = new Point(dateControl.Left - header.Left, dateControl.Top - header.Top);
+      timeControl.Parent = header;
+      timeControl.Location = new Point(timeControl.Left - header.Left, timeControl.Top - header.Top);
       Location = new Point(0, 0);
     }
     
@@ -301,7 +303,7 @@ namespace iPhoneLS
     /// </summary>
     public void shrinkElements(Rectangle newSize, System.Drawing.Size oldSize)
     {
-      MessageBox.Show("H:" + newSize.Height + " -- W: " + newSize.Width);
+      System.Diagnostics.Debug.WriteLine("H:" + newSize.Height + " -- W: " + newSize.Width);
       // Percent of the old size: old height 112 and new height 56 give 50, so a 20-pixel status
       // bar becomes 10.
       double newXHeight = (100.0 / oldSize.Height) * newSize.Height;

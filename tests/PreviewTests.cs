@@ -35,25 +35,41 @@ namespace iPhoneLS.Tests
         }
 
         [Fact]
-        public void ShrinkElementsGivesEachElementTheNewSizesShare()
+        public void TheTimeAndTheDateBelowItLieInsideTheHeader()
+        {
+            Control header = preview.Controls["header"];
+            Control date = header.Controls["dateControl"], time = header.Controls["timeControl"];
+
+            Assert.True(header.ClientRectangle.Contains(date.Bounds) && header.ClientRectangle.Contains(time.Bounds));
+            Assert.True(time.Top < date.Top);
+        }
+
+        [Fact]
+        public void ShrinkElementsGivesEachElementTheNewSizesShareWithNoDialog()
         {
             string[] names = { "statusBar", "timeControl", "dateControl", "header", "footer" };
             Control[] elements = Array.ConvertAll(names, name => preview.Controls.Find(name, true)[0]);
             Size[] before = Array.ConvertAll(elements, element => element.Size);
-            Timer closeMessageBox = new Timer();
-            closeMessageBox.Tick += delegate
+            bool dialogShown = false;
+            Timer closeDialog = new Timer();
+            closeDialog.Tick += delegate
             {
-                closeMessageBox.Stop();
+                closeDialog.Stop();
                 Form[] open = new Form[Application.OpenForms.Count];
                 ((System.Collections.ICollection)Application.OpenForms).CopyTo(open, 0);
                 foreach (Form form in open)
                     if (form != host && form != preview)
+                    {
+                        dialogShown = true;
                         form.Close();
+                    }
             };
-            closeMessageBox.Start();
+            closeDialog.Start();
 
             preview.shrinkElements(new Rectangle(0, 0, 38, 56), new Size(152, 112));
+            closeDialog.Stop();
 
+            Assert.False(dialogShown);
             for (int i = 0; i < elements.Length; i++)
             {
                 Assert.InRange(elements[i].Height, before[i].Height / 2.0 - 1, before[i].Height / 2.0);
