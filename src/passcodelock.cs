@@ -403,9 +403,9 @@ namespace iPhoneLS
             string hashSecurityCode = Convert.ToString(hKey.GetValue("hashedSequence"));
             hKey.Close();
             string userCode = num1.Text + num2.Text + num3.Text + num4.Text;                        
-            string passHasher = passHash(userCode);
+            string userHash = passHash(userCode);
             
-            if (passHasher == hashSecurityCode)
+            if (userHash == hashSecurityCode)
             {
                 passwordCorrect = true;
                 this.Close();
@@ -429,21 +429,16 @@ namespace iPhoneLS
             //hashes the string          
             binaryHash = tryHasher.ComputeHash(binaryHash);
 
-            //Convert to ASCII
-            string ascii = System.Text.Encoding.ASCII.GetString(binaryHash);
-
             //Convert string to uppercase hex           
-            StringBuilder StrBuilder = new StringBuilder();
+            StringBuilder hexBuilder = new StringBuilder();
 
             for (int i = 0; i < binaryHash.Length; i++)
             {
                 //"X2" gives uppercase hex, "x2" gives lower case hex
-                StrBuilder.Append(binaryHash[i].ToString("X2"));
+                hexBuilder.Append(binaryHash[i].ToString("X2"));
             }
 
-            ascii = Convert.ToString(StrBuilder);
-
-            return (ascii);
+            return hexBuilder.ToString();
         }
         
         private void keyLogoff_MouseClick(object sender, MouseEventArgs e)
@@ -481,9 +476,7 @@ namespace iPhoneLS
 
         private void passcodelock_KeyDown(object sender, KeyEventArgs e)
         {
-            Keys k = e.KeyCode;
-
-            switch(k)
+            switch(e.KeyCode)
             {
                 case Keys.Up:
                 case Keys.Down:
@@ -498,7 +491,7 @@ namespace iPhoneLS
             }
 
             char inputkey = (char)e.KeyCode;
-            bool grabKeysCombination = e.Control || e.Alt || e.Shift || Convert.ToInt32(e.KeyCode) >= 97 && Convert.ToInt32(e.KeyCode) <= 105; //we allow numpad
+            bool grabKeysCombination = e.Control || e.Alt || e.Shift || e.KeyCode >= Keys.NumPad1 && e.KeyCode <= Keys.NumPad9; //we allow numpad
             bool grabKeysChars = char.IsLetter(inputkey) || char.IsSymbol(inputkey) || char.IsWhiteSpace(inputkey) || char.IsPunctuation(inputkey);
             
             if (!grabKeysCombination)
