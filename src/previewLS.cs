@@ -271,11 +271,10 @@ namespace iPhoneLS
 		}
 	#endregion
     
-    public previewLS(IntPtr prevHWND)
+    public previewLS(IntPtr parent)
 		{
       InitializeComponent();
 
-      IntPtr parent = prevHWND;
       SetParent(this.Handle, parent);
       // -16 is GWL_STYLE and 0x40000000 is WS_CHILD; the form becomes a child window, so it is
       // clipped to the host and moves with it.
@@ -306,23 +305,23 @@ namespace iPhoneLS
       System.Diagnostics.Debug.WriteLine("H:" + newSize.Height + " -- W: " + newSize.Width);
       // Percent of the old size: old height 112 and new height 56 give 50, so a 20-pixel status
       // bar becomes 10.
-      double newXHeight = (100.0 / oldSize.Height) * newSize.Height;
-      double newXWidth = (100.0 / oldSize.Width) * newSize.Width;
+      double heightPercent = (100.0 / oldSize.Height) * newSize.Height;
+      double widthPercent = (100.0 / oldSize.Width) * newSize.Width;
 
-      statusBar.Height = (int)((statusBar.Height / 100.0) * newXHeight);
-      statusBar.Width = (int)((statusBar.Width / 100.0) * newXWidth);
+      statusBar.Height = (int)((statusBar.Height / 100.0) * heightPercent);
+      statusBar.Width = (int)((statusBar.Width / 100.0) * widthPercent);
 
-      timeControl.Height = (int)((timeControl.Height / 100.0) * newXHeight);
-      timeControl.Width = (int)((timeControl.Width / 100.0) * newXWidth);
+      timeControl.Height = (int)((timeControl.Height / 100.0) * heightPercent);
+      timeControl.Width = (int)((timeControl.Width / 100.0) * widthPercent);
 
-      dateControl.Height = (int)((dateControl.Height / 100.0) * newXHeight);
-      dateControl.Width = (int)((dateControl.Width / 100.0) * newXWidth);
+      dateControl.Height = (int)((dateControl.Height / 100.0) * heightPercent);
+      dateControl.Width = (int)((dateControl.Width / 100.0) * widthPercent);
 
-      header.Height = (int)((header.Height / 100.0) * newXHeight);
-      header.Width = (int)((header.Width / 100.0) * newXWidth);
+      header.Height = (int)((header.Height / 100.0) * heightPercent);
+      header.Width = (int)((header.Width / 100.0) * widthPercent);
 
-      footer.Height = (int)((footer.Height / 100.0) * newXHeight);
-      footer.Width = (int)((footer.Width / 100.0) * newXWidth);
+      footer.Height = (int)((footer.Height / 100.0) * heightPercent);
+      footer.Width = (int)((footer.Width / 100.0) * widthPercent);
     }
   }
 }
