@@ -121,7 +121,7 @@ namespace iPhoneLS
             return this.Height;
         }
 
-        #region Disposse
+        #region Dispose
 
         protected override void Dispose(bool disposing)
         {
